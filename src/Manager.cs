@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Manager : MonoBehaviour
+{
+    public CatTarget TrackableBehaviour;
+}
