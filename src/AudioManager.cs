@@ -101,14 +101,16 @@ public class AudioManager
     {
         if (GameSettings.GameSound == GameSettings.Sound.Off) return;
         // The settings check runs first, so when sound is off the name is never looked up.
-        AudioClip clip = FindClipByName(clipName).Clip;
+        AudioClip clip = FindClipByName(clipName)?.Clip;
+        if (clip == null) return;
         SoundSource.PlayOneShot(clip);
     }
 
     public void Play(string clipName, Vector3 position)
     {
         if (GameSettings.GameSound == GameSettings.Sound.Off) return;
-        AudioClip clip = FindClipByName(clipName).Clip;
+        AudioClip clip = FindClipByName(clipName)?.Clip;
+        if (clip == null) return;
         // This plays through a temporary source of its own, so it does not depend on SoundSource.
         AudioSource.PlayClipAtPoint(clip, position);
     }

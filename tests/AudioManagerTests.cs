@@ -56,6 +56,7 @@ public class AudioManagerTests
     {
         var audio = InLevel();
         audio.Play("Yawn");
+        audio.PlayOneShot("Purr");
         Assert.Equal("Cat source plays Eating once\n", Output(() => audio.PlayOneShot("Eating")));
         Assert.Equal("Yawn", audio.SoundSource.clip.name);
     }
@@ -64,6 +65,7 @@ public class AudioManagerTests
     public void PlayAtAPointUsesASourceOfItsOwn()
     {
         var audio = InLevel();
+        audio.Play("Purr", new Vector3());
         Assert.Equal("A new source at (1, 2, 3) plays Photo\n", Output(() => audio.Play("Photo", new Vector3(1, 2, 3))));
     }
 
